@@ -71,6 +71,11 @@ namespace Altetro
         		if(p > -1){
         			fieldType2 = fieldType.Substring(0,p);
         		}
+        		p = fieldType2.IndexOf('(');
+        		if(p > -1){
+     		    length = Udf.BetwenString(fieldType2,"(", ")");
+      		    fieldType2 = fieldType2.Substring(0, p);
+        		}
         		p = fieldType2.IndexOf("SIZE");
         		if(p > -1){
      		    length = Udf.BetwenString(fieldType2,"SIZE", " ");
@@ -83,7 +88,7 @@ namespace Altetro
         			p = restOfLine.IndexOf(' ');
         			defaultValue = restOfLine.Substring(0, p);;
         		}
-        		myFieldType mf_type = (myFieldType)Enum.Parse(typeof(myFieldType), fieldType2);
+        		myFieldType mf_type = (myFieldType)Enum.Parse(typeof(myFieldType), fieldType2, true);
         		switch (mf_type) {
 			  		case myFieldType.CHAR:
 			    		dc.MaxLength = Convert.ToUInt16(length);     			    		

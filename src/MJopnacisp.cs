@@ -12,20 +12,20 @@ namespace Altetro
         public MJopnacisp()
         {
             this.Table.TableName = "jopnacisp";
-            Polje = new string[2] { "NACIN char(1)  Nacin", "NAZIV varchar(5) Naziv" };
+            Polje = new string[2] { "NACIN\tchar(1)\tNacin", "NAZIV\tvarchar(5)\tNaziv" };
             Data.AddTableColumns(Table, Polje);
             SelectCmnd.CommandText = "SELECT NACIN, NAZIV FROM JOPNACISP";
             InsertCmnd.CommandText = "INSERT INTO JOPNACISP(NACIN,  NAZIV) VALUES (@NACIN,  @NAZIV)";
-            InsertCmnd.Parameters.Add(new FbParameter("STJCA", FbDbType.VarChar, 1, ParameterDirection.Input, false, 0, 0, "STJCA", DataRowVersion.Current, null));
-            InsertCmnd.Parameters.Add(new FbParameter("NAZIV", FbDbType.VarChar, 70, ParameterDirection.Input, false, 0, 0, "NAZIV", DataRowVersion.Current, null));
+            InsertCmnd.Parameters.Add(new FbParameter("NACIN", FbDbType.VarChar, 1, ParameterDirection.Input, false, 0, 0, "NACIN", DataRowVersion.Current, null));
+            InsertCmnd.Parameters.Add(new FbParameter("NAZIV", FbDbType.VarChar, 5, ParameterDirection.Input, false, 0, 0, "NAZIV", DataRowVersion.Current, null));
             UpdateCmnd.CommandText = "UPDATE JOPNACISP SET NACIN = @NACIN, NAZIV = @NAZIV WHERE NACIN = @Original_NACIN AND NAZIV = @Original_NAZIV";
-            UpdateCmnd.Parameters.Add(new FbParameter("STJCA", FbDbType.VarChar, 1, ParameterDirection.Input, false, 0, 0, "STJCA", DataRowVersion.Current, null));
-            UpdateCmnd.Parameters.Add(new FbParameter("NAZIV", FbDbType.VarChar, 70, ParameterDirection.Input, false, 0, 0, "NAZIV", DataRowVersion.Current, null));
-            UpdateCmnd.Parameters.Add(new FbParameter("Original_STJCA", FbDbType.VarChar, 1, ParameterDirection.Input, false, 0, 0, "STJCA", DataRowVersion.Original, null));
-            UpdateCmnd.Parameters.Add(new FbParameter("Original_NAZIV", FbDbType.VarChar, 70, ParameterDirection.Input, false, 0, 0, "NAZIV", DataRowVersion.Original, null));
+            UpdateCmnd.Parameters.Add(new FbParameter("NACIN", FbDbType.VarChar, 1, ParameterDirection.Input, false, 0, 0, "NACIN", DataRowVersion.Current, null));
+            UpdateCmnd.Parameters.Add(new FbParameter("NAZIV", FbDbType.VarChar, 5, ParameterDirection.Input, false, 0, 0, "NAZIV", DataRowVersion.Current, null));
+            UpdateCmnd.Parameters.Add(new FbParameter("Original_NACIN", FbDbType.VarChar, 1, ParameterDirection.Input, false, 0, 0, "NACIN", DataRowVersion.Original, null));
+            UpdateCmnd.Parameters.Add(new FbParameter("Original_NAZIV", FbDbType.VarChar, 5, ParameterDirection.Input, false, 0, 0, "NAZIV", DataRowVersion.Original, null));
             DeleteCmnd.CommandText = "DELETE FROM JOPNACISP WHERE (NACIN = @Original_NACIN) AND (NAZIV = @Original_NAZIV)";
-            DeleteCmnd.Parameters.Add(new FbParameter("Original_STJCA", FbDbType.VarChar, 1, ParameterDirection.Input, false, 0, 0, "STJCA", DataRowVersion.Original, null));
-            DeleteCmnd.Parameters.Add(new FbParameter("Original_NAZIV", FbDbType.VarChar, 70, ParameterDirection.Input, false, 0, 0, "NAZIV", DataRowVersion.Original, null));
+            DeleteCmnd.Parameters.Add(new FbParameter("Original_NACIN", FbDbType.VarChar, 1, ParameterDirection.Input, false, 0, 0, "NACIN", DataRowVersion.Original, null));
+            DeleteCmnd.Parameters.Add(new FbParameter("Original_NAZIV", FbDbType.VarChar, 5, ParameterDirection.Input, false, 0, 0, "NAZIV", DataRowVersion.Original, null));
             Dv = new DataView(Table);
             Da.Fill(Table);
         }

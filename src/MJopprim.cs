@@ -14,20 +14,20 @@ namespace Altetro
         public  MJopprim()
 		{
 			Table.TableName="jopprim";
-			Polje = new string[] {"STJCA varchar(4) Stjecatelj", "IZVOR varchar(8) Izvor"};
+			Polje = new string[] {"STJCA\tvarchar(4)\tStjecatelj", "IZVOR\tvarchar(8)\tIzvor"};
 			Data.AddTableColumns(Table, Polje);
 			SelectCmnd.CommandText = "SELECT STJCA, IZVOR FROM JOPPRIM";
 			InsertCmnd.CommandText = "INSERT INTO JOPPRIM(STJCA, IZVOR) VALUES(@STJCA, @IZVOR)";
 			InsertCmnd.Parameters.Add(new FbParameter("STJCA", FbDbType.VarChar, 4, ParameterDirection.Input, false, 0, 0, "STJCA", DataRowVersion.Current, null));
-			InsertCmnd.Parameters.Add(new FbParameter("NAZIV", FbDbType.VarChar, 390, ParameterDirection.Input, false, 0, 0, "NAZIV", DataRowVersion.Current, null));
+			InsertCmnd.Parameters.Add(new FbParameter("IZVOR", FbDbType.VarChar, 8, ParameterDirection.Input, false, 0, 0, "IZVOR", DataRowVersion.Current, null));
 			UpdateCmnd.CommandText = "UPDATE JOPPRIM SET STJCA = @STJCA, IZVOR = @IZVOR WHERE STJCA = @Original_STJCA AND IZVOR = @Original_IZVOR";
 			UpdateCmnd.Parameters.Add(new FbParameter("STJCA", FbDbType.VarChar, 4, ParameterDirection.Input, false, 0, 0, "STJCA", DataRowVersion.Current, null));
-			UpdateCmnd.Parameters.Add(new FbParameter("NAZIV", FbDbType.VarChar, 390, ParameterDirection.Input, false, 0, 0, "NAZIV", DataRowVersion.Current, null));
+			UpdateCmnd.Parameters.Add(new FbParameter("IZVOR", FbDbType.VarChar, 8, ParameterDirection.Input, false, 0, 0, "IZVOR", DataRowVersion.Current, null));
 			UpdateCmnd.Parameters.Add(new FbParameter("Original_STJCA", FbDbType.VarChar, 4, ParameterDirection.Input, false, 0, 0, "STJCA", DataRowVersion.Original, null));
-			UpdateCmnd.Parameters.Add(new FbParameter("Original_NAZIV", FbDbType.VarChar, 390, ParameterDirection.Input, false, 0, 0, "NAZIV", DataRowVersion.Original, null));
+			UpdateCmnd.Parameters.Add(new FbParameter("Original_IZVOR", FbDbType.VarChar, 8, ParameterDirection.Input, false, 0, 0, "IZVOR", DataRowVersion.Original, null));
 			DeleteCmnd.CommandText = "DELETE FROM JOPPRIM WHERE (STJCA = @Original_STJCA) AND (IZVOR = @Original_IZVOR)";
 			DeleteCmnd.Parameters.Add(new FbParameter("Original_STJCA", FbDbType.VarChar, 4, ParameterDirection.Input, false, 0, 0, "STJCA", DataRowVersion.Original, null));
-			DeleteCmnd.Parameters.Add(new FbParameter("Original_NAZIV", FbDbType.VarChar, 390, ParameterDirection.Input, false, 0, 0, "NAZIV", DataRowVersion.Original, null));
+			DeleteCmnd.Parameters.Add(new FbParameter("Original_IZVOR", FbDbType.VarChar, 8, ParameterDirection.Input, false, 0, 0, "IZVOR", DataRowVersion.Original, null));
 			Dv = new DataView(Table);
 			Da.Fill(Table);
 		}
@@ -52,7 +52,7 @@ namespace Altetro
             instance.Dv.RowFilter = "IZVOR like '" + (oznaka ?? "").Replace("'", "''") + "'";
             if (instance.Dv.Count > 0)
             {
-                nAZIV = instance.Dv[0]["NAZIV"].ToString();
+                nAZIV = instance.Dv[0]["STJCA"].ToString();
             }
             return nAZIV;
         }

@@ -12,7 +12,7 @@ namespace Altetro
         public MJopstjeca()
         {
             this.Table.TableName = "jopstjeca";
-            Polje = new string[2] { "STJCA varchar(4) Stjecatelj",                "NAZIV varchar(35) Naziv" };
+            Polje = new string[2] { "STJCA\tvarchar(4)\tStjecatelj",                "NAZIV\tvarchar(35)\tNaziv" };
             Data.AddTableColumns(Table, Polje);
             SelectCmnd.CommandText = "SELECT STJCA, NAZIV FROM JOPSTJECA";
             InsertCmnd.CommandText = "INSERT INTO JOPSTJECA(STJCA, NAZIV) VALUES(@STJCA, @NAZIV)";

@@ -25,21 +25,27 @@ namespace Altetro
     private WClient Klijent;
     private Panel panel1;
 
-    protected readonly XNamespace soapenv = "";
-    private readonly XNamespace tns = "";
-    protected readonly XNamespace v01 = "";
-    private readonly XNamespace wsse = "";
-    private readonly XNamespace wsu = "";
+    protected readonly XNamespace soapenv = Util.mČ;
+    private readonly XNamespace tns = Util.mc;
+    protected readonly XNamespace v01 = Util.m하;
+    private readonly XNamespace wsse = Util.mWsse;
+    private readonly XNamespace wsu = Util.mТ;
 
-    public static string[] StatusCode = new string[] { "", "", "", "", "", "" };
-    public static string[] StatusCodeCro = new string[] { "", "", "", "", "", "", "" };
+    public static string[] StatusCode = new string[] { Schema.stsPocetni, Schema.stsPreuzet, Schema.stsPrihvacen, Schema.stsOdbijen, Schema.stsPlacen, Schema.stsStorniran };
+    public static string[] StatusCodeCro = new string[] { Schema.croPoslan, Schema.croPreuzet, Schema.croPrihvacen, Schema.croOdbijen, Schema.croPlacen, Schema.croStorniran, Schema.stsNula };
 
     #region Konstruktor, destruktor
 
-		public FinaIfaList()
+		public FinaIfaList() : this(Schema.stsTrustPath)
     {
-      string WebServiceProd = "https://cistest.apis-it.hr:8449/FiskalizacijaServiceTest"; // testna adresa
+    }
 
+    /// <summary>
+    /// WebServiceProd is the service's path under the exchange's base address; FinaUraList
+    /// passes the incoming-invoice service.
+    /// </summary>
+    protected FinaIfaList(string WebServiceProd)
+    {
       Klijent = new WClient(WebServiceProd);
 
       InitializeTable();
@@ -60,7 +66,7 @@ namespace Altetro
       OdaberiPeriod.SelectedIndex = 1;
 
   		DataList.DataSource = List;
-      DataList.ColArray  = new string[] { "", "", "", "", "", "" };
+      DataList.ColArray  = new string[] { Schema.colDatum, Schema.colBroj, Schema.colOib, Schema.colId, Schema.colIznos, Schema.colStatus };
     }
 
 		protected override void Dispose( bool disposing ) {
@@ -271,7 +277,7 @@ namespace Altetro
     private void InitializeTable()
     {
       TList = new DataTable();
-      string[] stupci = new string[] { "", "", "", "", "", "" };
+      string[] stupci = new string[] { Schema.defDatum, Schema.defBroj, Schema.defOib, Schema.defId, Schema.defIznos, Schema.defStatus };
       Data.AddTableColumns(TList, stupci);
       List = new DataView(TList);
       List.Sort = "";
@@ -288,18 +294,18 @@ namespace Altetro
       // The request is signed before sending; changing the document after this call would no
       // longer match the signature.
       XDocument potpisaniZahtjev = Klijent.FinaPotpis(zahtjev);
-      string soapAction = "";
+      string soapAction = Schema.PopisAction;
       XElement odgovor = Klijent.SendSoapMessage(potpisaniZahtjev, soapAction)
-        .Element(soapenv + "")
-        .Element(soapenv + "")
-        .Element(tns + "");
+        .Element(soapenv + Schema.Envelope)
+        .Element(soapenv + Schema.Body)
+        .Element(tns + Schema.PopisRacunaOdgovor);
 
       // An error element in the response replaces the invoice list, so its message is shown and
       // the grid keeps its previous rows.
-      XElement greska = odgovor.Element(v01 + "");
+      XElement greska = odgovor.Element(v01 + Schema.Greska);
       if (greska != null)
       {
-        Javi.Poruka(greska.Element(v01 + "").Value);
+        Javi.Poruka(greska.Element(v01 + Schema.greska).Value);
         return;
       }
 
@@ -308,50 +314,50 @@ namespace Altetro
 
     private XDocument NapraviZahtjev()
     {
-      XElement zaglavlje = new XElement(soapenv + "",
-        new XElement(wsse + "",
-          new XAttribute(XNamespace.Xmlns + "", wsse),
-          new XElement(wsse + "",
-            new XAttribute(XNamespace.Xmlns + "", v01),
-            new XAttribute("", ""),
-            new XAttribute("", ""),
-            new XAttribute(wsu + "", ""),
+      XElement zaglavlje = new XElement(soapenv + Schema.Header,
+        new XElement(wsse + Schema.Security,
+          new XAttribute(XNamespace.Xmlns + Schema.wsse, wsse),
+          new XElement(wsse + Schema.BinarySecurityToken,
+            new XAttribute(XNamespace.Xmlns + Schema.v01, v01),
+            new XAttribute(Schema.EncodingType, Util.m047),
+            new XAttribute(Schema.ValueType, Util.m043),
+            new XAttribute(wsu + Schema.Id, Schema.X509),
             Convert.ToBase64String(Klijent.Certifikat.RawData)),
-          new XElement(wsu + "",
-            new XAttribute(XNamespace.Xmlns + "", wsu),
-            new XAttribute("", ""),
-            new XElement(wsu + "", DateTime.UtcNow.ToString("")),
-            new XElement(wsu + "", DateTime.UtcNow.AddMinutes(5.0).ToString("")))));
+          new XElement(wsu + Schema.Timestamp,
+            new XAttribute(XNamespace.Xmlns + Schema.wsu, wsu),
+            new XAttribute(Schema.Id, Schema.x509cert),
+            new XElement(wsu + Schema.Created, DateTime.UtcNow.ToString(Schema.dt)),
+            new XElement(wsu + Schema.Expires, DateTime.UtcNow.AddMinutes(5.0).ToString(Schema.dt)))));
 
-      XElement tijelo = new XElement(soapenv + "",
-        new XAttribute(XNamespace.Xmlns + "", wsu),
-        new XAttribute(wsu + "", ""),
-        new XElement(tns + "",
-          new XElement(v01 + "",
-            new XElement(v01 + "", Guid.NewGuid().ToString()),
-            new XElement(v01 + "", "" + User.Oib),
-            new XElement(v01 + "", "")),
-          new XElement(tns + "",
-            new XElement(tns + "",
-              new XElement(v01 + "",
-                new XElement(v01 + "",
-                  new XElement(v01 + "", OdDana.Value.ToString("")),
-                  new XElement(v01 + "", DoDana.Value.ToString(""))))))));
+      XElement tijelo = new XElement(soapenv + Schema.Body,
+        new XAttribute(XNamespace.Xmlns + Schema.wsu, wsu),
+        new XAttribute(wsu + Schema.Id, Schema.body),
+        new XElement(tns + Schema.PopisRacuna,
+          new XElement(v01 + Schema.ZaglavljeZahtjeva,
+            new XElement(v01 + Schema.IdPoruke, Guid.NewGuid().ToString()),
+            new XElement(v01 + Schema.PosiljateljIdentifikator, Schema.OIB + User.Oib),
+            new XElement(v01 + Schema.PrimateljPorukeIdentifikator, Schema.primatelj)),
+          new XElement(tns + Schema.Sadrzaj,
+            new XElement(tns + Schema.Upit,
+              new XElement(v01 + Schema.Filter,
+                new XElement(v01 + Schema.Period,
+                  new XElement(v01 + Schema.DatumOd, OdDana.Value.ToString(Schema.datum)),
+                  new XElement(v01 + Schema.DatumDo, DoDana.Value.ToString(Schema.datum))))))));
 
       return new XDocument(
-        new XDeclaration("", "", ""),
-        new XComment(""),
-        new XElement(soapenv + "",
-          new XAttribute(XNamespace.Xmlns + "", soapenv),
-          new XAttribute(XNamespace.Xmlns + "", tns),
-          new XAttribute(XNamespace.Xmlns + "", v01),
+        new XDeclaration(Schema.v11, Schema.utf, Schema.no),
+        new XComment(Schema.XmlSoapVer11),
+        new XElement(soapenv + Schema.Envelope,
+          new XAttribute(XNamespace.Xmlns + Schema.soapenv, soapenv),
+          new XAttribute(XNamespace.Xmlns + Schema.tns, tns),
+          new XAttribute(XNamespace.Xmlns + Schema.v01, v01),
           zaglavlje,
           tijelo));
     }
 
     private void PopuniTablicu(XElement odgovor)
     {
-      IEnumerable<XElement> racuni = odgovor.Element(tns + "").Elements(tns + "");
+      IEnumerable<XElement> racuni = odgovor.Element(tns + Schema.Racuni).Elements(tns + Schema.Racun);
       if (racuni == null)
         return;
 
@@ -362,7 +368,7 @@ namespace Altetro
       {
         // Entries without this element are reported by name and skipped instead of becoming
         // half-filled rows.
-        if (racun.Element(tns + "") == null)
+        if (racun.Element(tns + Schema.BrojRacuna) == null)
         {
           Javi.Poruka(racun.Name.ToString());
           continue;
@@ -370,20 +376,20 @@ namespace Altetro
 
         DataRowView red = List.AddNew();
         red.BeginEdit();
-        red[""] = Convert.ToDateTime(racun.Element(tns + "").Value);
-        string broj = racun.Element(tns + "").Value;
+        red[Schema.colDatum] = Convert.ToDateTime(racun.Element(tns + Schema.DatumRacuna).Value);
+        string broj = racun.Element(tns + Schema.BrojRacuna).Value;
         // IndexOf returns -1 when the separator is missing, and Substring then throws, so every
         // invoice number is expected to contain it.
-        int pozicija = broj.IndexOf("");
-        red[""] = broj.Substring(0, pozicija);
-        red[""] = racun.Element(tns + "").Value;
-        red[""] = racun.Element(tns + "").Value;
+        int pozicija = broj.IndexOf(Schema.sep);
+        red[Schema.colBroj] = broj.Substring(0, pozicija);
+        red[Schema.colOib] = racun.Element(tns + Schema.OibPartnera).Value;
+        red[Schema.colId] = racun.Element(tns + Schema.IdRacuna).Value;
         // The amount comes in hundredths; for example 12345 becomes 123.45.
-        red[""] = Convert.ToDouble(racun.Element(tns + "").Value) / 100.0;
-        string status = racun.Element(v01 + "").Element(v01 + "").Value;
+        red[Schema.colIznos] = Convert.ToDouble(racun.Element(tns + Schema.Iznos).Value) / 100.0;
+        string status = racun.Element(v01 + Schema.Status).Element(v01 + Schema.KratkaOznaka).Value;
         // Array.IndexOf gives -1 when the service returns a status code not in StatusCode, so such
         // rows match no single-status filter and show only under the unfiltered choice.
-        red[""] = Array.IndexOf(StatusCode, status);
+        red[Schema.colStatus] = Array.IndexOf(StatusCode, status);
         red.EndEdit();
       }
     }
@@ -401,7 +407,7 @@ namespace Altetro
           OdDana.Value = DoDana.Value.AddDays(-40.0);
           break;
         case 2:
-          OdDana.Text = "" + DoDana.Value.Year.ToString();
+          OdDana.Text = Schema.prviDan + DoDana.Value.Year.ToString();
           break;
       }
     }
@@ -417,7 +423,7 @@ namespace Altetro
       }
       // The filter compares the stored status column with the combo index, which holds only while
       // StatusCodeCro lists the statuses in the same order as StatusCode.
-      List.RowFilter = "" + Status.SelectedIndex.ToString() + "";
+      List.RowFilter = Schema.filterStatus + Status.SelectedIndex.ToString() + "";
     }
 
     private void Odustat_Click(object sender, EventArgs e)

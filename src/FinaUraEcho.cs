@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace Altetro
+{
+  /// <summary>The echo to the incoming-invoice service.</summary>
+  public class FinaUraEcho : SendEcho
+  {
+    public FinaUraEcho() : base(Schema.uraTrustPath, Util.mČH)
+    {
+    }
+
+    [STAThread]
+    public static new DialogResult Run()
+    {
+      FinaUraEcho form = new FinaUraEcho();
+      return form.ShowDialog();
+    }
+  }
+}
