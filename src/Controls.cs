@@ -54,11 +54,17 @@ namespace Altetro
 	}
 
 	/// <summary>
-	/// A grid over a DataView: ColArray names the columns to show, in their order, with the
-	/// table's captions as headers; AdjustWidth 0 sizes the columns to their content.
+	/// A grid that lists a DataView, which its form fills: ColArray names the columns to show, in
+	/// their order, with the table's captions as headers; AdjustWidth 0 sizes the columns to their
+	/// content. The user adds no rows here.
 	/// </summary>
 	public class myGridView : DataGridView
 	{
+		public myGridView()
+		{
+			AllowUserToAddRows = false;
+		}
+
 		public int AdjustWidth { get; set; }
 		public string[] ColArray { get; set; }
 
