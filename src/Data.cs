@@ -85,7 +85,7 @@ namespace Altetro
         		p = fieldType.IndexOf("DEFAULT");      		
         		if(p > -1){
         			string restOfLine = fieldType.Substring(p + 8).Replace("\"","");
-        			p = restOfLine.IndexOf(' ');
+        			p = (restOfLine + " ").IndexOf(' ');
         			defaultValue = restOfLine.Substring(0, p);;
         		}
         		myFieldType mf_type = (myFieldType)Enum.Parse(typeof(myFieldType), fieldType2, true);
