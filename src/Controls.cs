@@ -68,6 +68,18 @@ namespace Altetro
 		public int AdjustWidth { get; set; }
 		public string[] ColArray { get; set; }
 
+		/// <summary>
+		/// Mono's grid adds a row a second time when the view ends the edit of a row added with
+		/// AddNew; a refresh builds the rows again from the view.
+		/// </summary>
+		protected override void OnDataSourceChanged(EventArgs e)
+		{
+			base.OnDataSourceChanged(e);
+			DataView view = DataSource as DataView;
+			if (view != null)
+				view.ListChanged += (s, a) => { if (Rows.Count > view.Count) ((CurrencyManager)BindingContext[view]).Refresh(); };
+		}
+
 		protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
 		{
 			base.OnDataBindingComplete(e);

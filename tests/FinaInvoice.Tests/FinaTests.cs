@@ -105,6 +105,7 @@ namespace Altetro.Tests
 			Assert.Equal(new object[] { date.AddDays(-3), second, User.Oib, 10.0, 0 },
 				new[] { Schema.colDatum, Schema.colBroj, Schema.colOib, Schema.colIznos, Schema.colStatus }.Select(c => rows[0][c]));
 			Assert.Equal(123.45, rows[1][Schema.colIznos]);
+			Assert.Equal(Helpers.Field<DataView>(form, "List").Count, Helpers.Field<myGridView>(form, "DataList").Rows.Count);
 			Assert.Empty(Rows(List(form, date.AddDays(-20), 0), first, second));
 
 			FinaUraSts sts = new FinaUraSts();
