@@ -5,7 +5,9 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 root=$(pwd)
 
-if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v isql-fb >/dev/null; then
+missing=0
+for tool in mono xvfb-run xauth isql-fb openssl; do command -v "$tool" >/dev/null || missing=1; done
+if [ "$missing" = 1 ]; then
   apt-get update
   DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb xauth firebird3.0-server openssl
 fi

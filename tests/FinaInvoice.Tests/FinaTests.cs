@@ -166,9 +166,14 @@ namespace Altetro.Tests
 		}
 
 		[Fact]
-		public void EchoesComeBackFromBothServices()
+		public void SendEchoComesBackFromTheOutgoingService()
 		{
 			Assert.Equal("izlazni", new SendEcho().Echo("izlazni"));
+		}
+
+		[Fact]
+		public void FinaUraEchoComesBackFromTheIncomingService()
+		{
 			Assert.Equal("ulazni", new FinaUraEcho().Echo("ulazni"));
 		}
 	}
