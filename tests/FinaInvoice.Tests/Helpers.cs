@@ -3,6 +3,9 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 
+// The forms and message boxes of the tests share one WinForms: the tests run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Altetro.Tests
 {
 	/// <summary>Reaches the dialogs' own members and reads the message boxes that their code shows.</summary>
