@@ -136,12 +136,14 @@ namespace Altetro
 
     /// <summary>
     /// Sends the file's invoice, as it stands, in the signed envelope and answers the text to
-    /// show: the number that the exchange gave it, or the exchange's error; null where the call
-    /// fails.
+    /// show: the number that the exchange gave it, the exchange's error, or why the file can't
+    /// be read; null where the call fails.
     /// </summary>
     public string Posalji(string datoteka)
     {
-      XDocument racun = XDocument.Load(datoteka, LoadOptions.PreserveWhitespace);
+      XDocument racun;
+      try { racun = XDocument.Load(datoteka, LoadOptions.PreserveWhitespace); }
+      catch (Exception ex) { return ex.Message; }
       XElement odgovor = WC.Posalji(eslog, Schema.PosaljiRacun, racun.Root);
       if (odgovor == null)
         return null;

@@ -89,19 +89,30 @@ namespace Altetro.Tests
 		public void MJopprimGetNazivFindsRowBySource()
 		{
 			string izvor = Guid.NewGuid().ToString("N").Substring(0, 8);
-			using (FbConnection connection = new FbConnection(BaseDAL.Connection.ConnectionString))
+			Action<string> execute = sql =>
 			{
-				connection.Open();
-				FbCommand insert = new FbCommand("INSERT INTO JOPPRIM (STJCA, IZVOR) VALUES (@STJCA, @IZVOR)", connection);
-				insert.Parameters.Add("@STJCA", "0021");
-				insert.Parameters.Add("@IZVOR", izvor);
-				insert.ExecuteNonQuery();
+				using (FbConnection connection = new FbConnection(BaseDAL.Connection.ConnectionString))
+				{
+					connection.Open();
+					FbCommand command = new FbCommand(sql, connection);
+					command.Parameters.Add("@STJCA", "0021");
+					command.Parameters.Add("@IZVOR", izvor);
+					command.ExecuteNonQuery();
+				}
+			};
+			execute("INSERT INTO JOPPRIM (STJCA, IZVOR) VALUES (@STJCA, @IZVOR)");
+			try
+			{
+				MJopprim fresh = new MJopprim();
+				Assert.Contains(fresh.Table.Rows.Cast<DataRow>(), r => (string)r["IZVOR"] == izvor);
+				typeof(MJopprim).GetField("instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, fresh);
+				Assert.Equal("0021", MJopprim.GetNaziv(izvor));
+				Assert.Equal("", MJopprim.GetNaziv("nema"));
 			}
-			MJopprim fresh = new MJopprim();
-			Assert.Contains(fresh.Table.Rows.Cast<DataRow>(), r => (string)r["IZVOR"] == izvor);
-			typeof(MJopprim).GetField("instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, fresh);
-			Assert.Equal("0021", MJopprim.GetNaziv(izvor));
-			Assert.Equal("", MJopprim.GetNaziv("nema"));
+			finally
+			{
+				execute("DELETE FROM JOPPRIM WHERE STJCA = @STJCA AND IZVOR = @IZVOR");
+			}
 		}
 	}
 }

@@ -69,6 +69,7 @@ namespace Altetro.Tests
 			string number = "S-" + Guid.NewGuid().ToString("N").Substring(0, 8);
 			string path = Helpers.Invoice(number, DateTime.Today, "50.00");
 			SendInvoice form = new SendInvoice();
+			Assert.NotEmpty(Click(form));
 			Helpers.Field<TextBox>(form, "tbDatoteka").Text = path;
 			Assert.Matches("^" + Schema.poruka + Path.GetFileName(path) + Schema.poslan + "[0-9]+$", Click(form));
 			Assert.Equal("Račun " + number + " je već poslan", Click(form));
