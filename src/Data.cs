@@ -70,6 +70,10 @@ namespace Altetro
 		  		int p = fieldType.IndexOf(' ');
         		if(p > -1){
         			fieldType2 = fieldType.Substring(0,p);
+        			string[] parts = fieldType.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        			if(parts.Length > 1 && Char.IsDigit(parts[1], 0)){
+        				length = parts[1];
+        			}
         		}
         		p = fieldType2.IndexOf('(');
         		if(p > -1){
@@ -84,9 +88,9 @@ namespace Altetro
              	string defaultValue = "";
         		p = fieldType.IndexOf("DEFAULT");      		
         		if(p > -1){
-        			string restOfLine = fieldType.Substring(p + 8).Replace("\"","");
+        			string restOfLine = fieldType.Substring(p + 8).Replace("\"","").TrimStart();
         			p = (restOfLine + " ").IndexOf(' ');
-        			defaultValue = restOfLine.Substring(0, p);;
+        			defaultValue = restOfLine.Substring(0, p).Trim('\'');
         		}
         		myFieldType mf_type = (myFieldType)Enum.Parse(typeof(myFieldType), fieldType2, true);
         		switch (mf_type) {

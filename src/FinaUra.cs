@@ -127,8 +127,8 @@ namespace Altetro
     [STAThread]
     public static DialogResult Run()
     {
-      FinaUra form = new FinaUra();
-      return form.ShowDialog();
+      using (FinaUra form = new FinaUra())
+        return form.ShowDialog();
     }
 
     private void btnProc_Click(object sender, EventArgs e)

@@ -13,8 +13,8 @@ namespace Altetro
     [STAThread]
     public static new DialogResult Run()
     {
-      FinaUraEcho form = new FinaUraEcho();
-      return form.ShowDialog();
+      using (FinaUraEcho form = new FinaUraEcho())
+        return form.ShowDialog();
     }
   }
 }

@@ -16,8 +16,8 @@ namespace Altetro
     [STAThread]
     public static new DialogResult Run()
     {
-      FinaUraList forma = new FinaUraList();
-      return forma.ShowDialog();
+      using (FinaUraList forma = new FinaUraList())
+        return forma.ShowDialog();
     }
   }
 }

@@ -177,8 +177,8 @@ namespace Altetro
     [STAThread]
     public static DialogResult Run()
     {
-      FinaUraSts form = new FinaUraSts();
-      return form.ShowDialog();
+      using (FinaUraSts form = new FinaUraSts())
+        return form.ShowDialog();
     }
 
 		/// <summary>
@@ -194,11 +194,13 @@ namespace Altetro
 
 		private void btnProc_Click(object sender, System.EventArgs e)
 		{
-			// The reply is walked without null checks, so a reply lacking any of these elements
-			// throws here. Only a greska value equal to OK counts as success; any other text is
-			// shown as the error.
+			// Where the call fails nothing is shown; a reply lacking any of these elements (a SOAP
+			// fault) is shown as its own text. Only a greska value equal to OK counts as success;
+			// any other text is shown as the error.
 			XDocument xdoc = ChangeStatus(tbROI.Text, stsItem);
-			string retVal = xdoc.Root.Element(soapenv + Schema.Body).Element(eslog + Schema.PoslovniProcesOdgovor).Element(tns + Schema.ZaglavljeOdgovora).Element(tns + Schema.greska).Value;
+			if (xdoc == null)
+				return;
+			string retVal = xdoc.Root.Element(soapenv + Schema.Body)?.Element(eslog + Schema.PoslovniProcesOdgovor)?.Element(tns + Schema.ZaglavljeOdgovora)?.Element(tns + Schema.greska)?.Value ?? xdoc.Root.Value;
 			if (retVal == Schema.OK)
 				Javi.Poruka(Schema.poruka + tbROI.Text
 					+ Schema.promjenjenStatus + stsItem);

@@ -183,8 +183,8 @@ namespace Altetro
     [STAThread]
     public static DialogResult Run()
     {
-      InvoiceStatus form = new InvoiceStatus();
-      return form.ShowDialog();
+      using (InvoiceStatus form = new InvoiceStatus())
+        return form.ShowDialog();
     }
 
     /// <summary>
@@ -216,10 +216,9 @@ namespace Altetro
       if (xdoc2 == null)
         return;
 
-      // Apart from the null reply case, the path is read without checks, so a reply with a
-      // different shape throws.
-      XElement xelement1 = xdoc2.Root.Element(soapenv + Schema.Body).Element(ins + Schema.EvidentirajPoslovniProcesOdgovor);
-      string str = xelement1.Element(agg + Schema.ZaglavljeOdgovora).Element(agg + Schema.greska).Value;
+      // A reply of a different shape (a SOAP fault) is shown as its own text.
+      XElement xelement1 = xdoc2.Root.Element(soapenv + Schema.Body)?.Element(ins + Schema.EvidentirajPoslovniProcesOdgovor);
+      string str = xelement1?.Element(agg + Schema.ZaglavljeOdgovora)?.Element(agg + Schema.greska)?.Value ?? xdoc2.Root.Value;
       if (str == Schema.OK)
       {
         XElement element = xelement1.Element(ins + Schema.ArhivskaKnjizica).Element(agg + Schema.PromjenaStatusaRacuna);

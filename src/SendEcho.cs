@@ -110,8 +110,8 @@ namespace Altetro
     [STAThread]
     public static DialogResult Run()
     {
-      SendEcho form = new SendEcho();
-      return form.ShowDialog();
+      using (SendEcho form = new SendEcho())
+        return form.ShowDialog();
     }
 
     private void btnProc_Click(object sender, EventArgs e)

@@ -115,8 +115,8 @@ namespace Altetro
     [STAThread]
     public static DialogResult Run()
     {
-      SendInvoice form = new SendInvoice();
-      return form.ShowDialog();
+      using (SendInvoice form = new SendInvoice())
+        return form.ShowDialog();
     }
 
     private void btnTrazi_Click(object sender, EventArgs e)

@@ -29,7 +29,7 @@ namespace Altetro
 	        beginIndex = line.IndexOf(start) + start.Length;
 	        int endIndex = -1;
       		if (end != null) {
-      			endIndex = line.IndexOf(end);
+      			endIndex = line.IndexOf(end, beginIndex);
       	    }
             if (endIndex == -1) {
                 endIndex = line.Length;
@@ -178,12 +178,12 @@ namespace Altetro
             result = new StringBuilder(resultad.Length + 12);
             alreadyChecked = 0;
 
-            foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(resultad, @"[^\\]+?\.([^\\]+)?(\\|$)", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(resultad, @"(?<=^|\\)(con|prn|aux|nul|com\d|lpt\d)(?=\.|\\|$)", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
             {
                 var ext = m.Groups[1];
                 if (ext.Index > alreadyChecked)
                 {
-                    result.Append(resultad.Substring(alreadyChecked, m.Index - alreadyChecked + 1));
+                    result.Append(resultad.Substring(alreadyChecked, m.Index - alreadyChecked));
                 }
 
                 result.Append(ext.Value);
@@ -196,7 +196,7 @@ namespace Altetro
                 return resultad;
 
             // Append the rest of the trailing string
-            if (alreadyChecked < resultad.Length - 1)
+            if (alreadyChecked < resultad.Length)
             {
                 result.Append(resultad.Substring(alreadyChecked));
             }

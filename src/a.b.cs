@@ -270,8 +270,8 @@ namespace Altetro
     [STAThread]
     public static DialogResult Run()
     {
-      FinaIfaList forma = new FinaIfaList();
-      return forma.ShowDialog();
+      using (FinaIfaList forma = new FinaIfaList())
+        return forma.ShowDialog();
     }
 
     private void InitializeTable()
@@ -296,9 +296,11 @@ namespace Altetro
       XDocument potpisaniZahtjev = Klijent.FinaPotpis(zahtjev);
       string soapAction = Schema.PopisAction;
       XElement odgovor = Klijent.SendSoapMessage(potpisaniZahtjev, soapAction)
-        .Element(soapenv + Schema.Envelope)
-        .Element(soapenv + Schema.Body)
-        .Element(tns + Schema.PopisRacunaOdgovor);
+        ?.Element(soapenv + Schema.Envelope)
+        ?.Element(soapenv + Schema.Body)
+        ?.Element(tns + Schema.PopisRacunaOdgovor);
+      if (odgovor == null)
+        return;
 
       // An error element in the response replaces the invoice list, so its message is shown and
       // the grid keeps its previous rows.
@@ -357,7 +359,7 @@ namespace Altetro
 
     private void PopuniTablicu(XElement odgovor)
     {
-      IEnumerable<XElement> racuni = odgovor.Element(tns + Schema.Racuni).Elements(tns + Schema.Racun);
+      IEnumerable<XElement> racuni = odgovor.Element(tns + Schema.Racuni)?.Elements(tns + Schema.Racun);
       if (racuni == null)
         return;
 

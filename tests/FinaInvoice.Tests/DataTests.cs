@@ -16,7 +16,7 @@ namespace Altetro.Tests
 			table.Columns.Add("POSTOJI");
 			Data.AddTableColumns(table, new[] {
 				"DAT_RADA\tDAT_RADA", "KOM\tID\tKomada", "SIF\tvarchar(4)\tŠifra", "OZN\tChar(1)", "VRSTA\tchar(3) DEFAULT abc", "ARH\tARHIVA",
-				"UPISAO\tCHAR", "CIJENA\tdouble", "UKUPNO\tDOUBLE\tUkupno\t\tCIJENA * KOM" });
+				"UPISAO\tCHAR", "CIJENA\tdouble", "UKUPNO\tDOUBLE\tUkupno\t\tCIJENA * KOM", "GRAD\tGRAD", "TIP\tCLASS_TYPE" });
 			DataColumn[] c = table.Columns.Cast<DataColumn>().Skip(1).ToArray();
 			Assert.Equal(typeof(DateTime), c[0].DataType);
 			Assert.Equal("Dat_rada", c[0].Caption);
@@ -26,6 +26,7 @@ namespace Altetro.Tests
 			Assert.Equal("abc", c[4].DefaultValue);
 			Assert.Equal(10, c[5].MaxLength);
 			Assert.Equal(User.Op, c[6].DefaultValue);
+			Assert.Equal(new object[] { 25, "TEXT" }, new object[] { c[9].MaxLength, c[10].DefaultValue });
 			DataRow row = table.Rows.Add(null, DateTime.Today, 3, "AB", "X", null, null, "A", 2.5);
 			Assert.Equal("abc", row["VRSTA"]);
 			Assert.Equal(7.5, row["UKUPNO"]);

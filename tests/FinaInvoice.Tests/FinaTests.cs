@@ -49,6 +49,10 @@ namespace Altetro.Tests
 			Assert.Equal("Račun nije pronađen", Click(form));
 			XDocument reply = form.ChangeStatus(number, "NEPOZNAT");
 			Assert.Equal("Nepoznat status NEPOZNAT", reply.Descendants((XNamespace)Util.m하 + Schema.greska).Single().Value);
+
+			WClient closed = Helpers.Field<WClient>(form, "WC");
+			typeof(WClient).GetField("Adresa", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(closed, "http://127.0.0.1:9/");
+			Assert.Null(Click(form));
 		}
 
 		[Fact]
@@ -108,6 +112,9 @@ namespace Altetro.Tests
 			Assert.Equal(123.45, rows[1][Schema.colIznos]);
 			Assert.Equal(Helpers.Field<DataView>(form, "List").Count, Helpers.Field<myGridView>(form, "DataList").Rows.Count);
 			Assert.Empty(Rows(List(form, date.AddDays(-20), 0), first, second));
+			List(form, date, 0);
+			Helpers.Call(form, "PopuniTablicu", new XElement("PopisRacunaOdgovor"));
+			Assert.Equal(2, Rows(form, first, second).Length);
 
 			FinaUraSts sts = new FinaUraSts();
 			sts.ChangeStatus(first, Schema.stsPrihvacen);

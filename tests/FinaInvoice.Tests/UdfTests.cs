@@ -14,6 +14,9 @@ namespace Altetro.Tests
 			Assert.Equal("12", Udf.BetwenString("varchar(12)", "(", ")"));
 			Assert.Equal("8", Udf.BetwenString("DOUBLE SIZE 8", "SIZE", null));
 			Assert.Equal("", Udf.BetwenString("CHAR", "(", ")"));
+			string between = null;
+			Assert.Null(Helpers.Message(() => between = Udf.BetwenString("a) b(c)", "(", ")")));
+			Assert.Equal("c", between);
 			Assert.Equal("   ", Udf.Space(3));
 			Assert.Equal("-1234", Udf.TextToIntString("-1.2a34"));
 			Assert.Equal(1234L, Udf.ToInt64("1.234 kn"));
@@ -22,6 +25,7 @@ namespace Altetro.Tests
 			Assert.Equal("racun", Udf.GetFileName(@"arhiva\racun"));
 			Assert.Equal("R_1_2026__", Udf.ValidFilename("R/1:2026\t|"));
 			Assert.Equal("_blank_", Udf.ValidFilename(""));
+			Assert.Equal("R1.2026.xml", Udf.ValidFilename("R1.2026.xml"));
 			Assert.Null(Udf.GetImageFromResx("logo"));
 		}
 
