@@ -6,7 +6,7 @@ namespace Altetro
   /// <summary>The echo to the incoming-invoice service.</summary>
   public class FinaUraEcho : SendEcho
   {
-    public FinaUraEcho() : base(Schema.uraTrustPath, Util.mČH)
+    public FinaUraEcho() : base(Schema.uraTrustPath, Util.IncomingInvoice)
     {
     }
 

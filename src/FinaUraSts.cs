@@ -11,12 +11,12 @@ namespace Altetro
   /// </summary>
   public class FinaUraSts : System.Windows.Forms.Form
 	{
-		XNamespace soapenv = (XNamespace)Util.mČ;
-		XNamespace eslog = (XNamespace)Util.mČH;
-		XNamespace tns =(XNamespace)Util.m하;
+		XNamespace soapenv = Util.SoapEnvelope;
+		XNamespace eslog = Util.IncomingInvoice;
+		XNamespace tns =Util.CommonTypes;
 
-		XNamespace wsse =(XNamespace)Util.mWsse;
-		XNamespace wsu = (XNamespace)Util.mТ;
+		XNamespace wsse =Util.WssSecext;
+		XNamespace wsu = Util.WssUtility;
 
 		String stsItem = Schema.stsPocetni;
 		private System.ComponentModel.IContainer components = null;
@@ -72,7 +72,7 @@ namespace Altetro
 			// 
 			this.label3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right));
-			this.label3.Font = new System.Drawing.Font(Util.f, 16f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
+			this.label3.Font = new System.Drawing.Font(Util.FontName, 16f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
 			this.label3.Location = new System.Drawing.Point(0, 0);
 			this.label3.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
 			this.label3.Name = Schema.title;
@@ -127,7 +127,7 @@ namespace Altetro
 			this.btnExit.ButtonColor = 1;
 			this.btnExit.ButtonSize = 0;
 			this.btnExit.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.btnExit.Font = new System.Drawing.Font(Util.f, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
+			this.btnExit.Font = new System.Drawing.Font(Util.FontName, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
 			this.btnExit.ForeColor = System.Drawing.Color.Black;
 			this.btnExit.Location = new System.Drawing.Point(261, 182);
 			this.btnExit.Name = Schema.opusti;
@@ -143,7 +143,7 @@ namespace Altetro
 			this.btnProc.ButtonColor = 1;
 			this.btnProc.ButtonSize = 0;
 			this.btnProc.DialogResult = System.Windows.Forms.DialogResult.None;
-			this.btnProc.Font = new System.Drawing.Font(Util.f, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
+			this.btnProc.Font = new System.Drawing.Font(Util.FontName, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
 			this.btnProc.ForeColor = System.Drawing.Color.Black;
 			this.btnProc.Location = new System.Drawing.Point(53, 182);
 			this.btnProc.Name = Schema.btnProcName;
@@ -164,7 +164,7 @@ namespace Altetro
 			this.Controls.Add(this.btnExit);
 			this.Controls.Add(this.btnProc);
 			this.Controls.Add(this.label3);
-			this.Font = new System.Drawing.Font(Util.f, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
+			this.Font = new System.Drawing.Font(Util.FontName, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
 			this.Margin = new System.Windows.Forms.Padding(4);
 			this.Name = Schema.statusRac;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -218,7 +218,7 @@ namespace Altetro
     {
       XDocument xdoc = ForStatusPR(BrojRacuna, stsItem);
       XDocument xdoc1 = WC.FinaPotpis(xdoc);
-      string SOAPAction = WClient.mRlProc;
+      string SOAPAction = WClient.PoslovniProcesAction;
       return WC.SendSoapMessage(xdoc1, SOAPAction);
     }
 
@@ -247,8 +247,8 @@ namespace Altetro
 				    new XElement(wsse+Schema.BinarySecurityToken, new object[]
               {
 				      new XAttribute(XNamespace.Xmlns+Schema.tns, tns),
-				      new XAttribute(Schema.EncodingType,Util.m047),
-				      new XAttribute(Schema.ValueType, Util.m043),
+				      new XAttribute(Schema.EncodingType,Util.Base64Binary),
+				      new XAttribute(Schema.ValueType, Util.X509v3),
 				      new XAttribute(wsu+Schema.Id, Schema.X509),
 				      Convert.ToBase64String(WC.Certifikat.RawData)
 				    }),

@@ -11,19 +11,19 @@ namespace Altetro
   /// </summary>
   public class InvoiceStatus : System.Windows.Forms.Form
   {    
-    XNamespace soapenv = (XNamespace)Util.mČ;
+    XNamespace soapenv = Util.SoapEnvelope;
     /// <summary>
     /// ins points to the same namespace as eslog, and agg to the same as tns. They are separate
     /// names only to make the request and the reply parsing easier to read.
     /// </summary>
-    XNamespace eslog = (XNamespace)Util.mc;
-    XNamespace tns =(XNamespace)Util.m하;
-    XNamespace ins = (XNamespace)Util.mc;
-		XNamespace agg = (XNamespace)Util.m하;
+    XNamespace eslog = Util.OutgoingInvoice;
+    XNamespace tns =Util.CommonTypes;
+    XNamespace ins = Util.OutgoingInvoice;
+		XNamespace agg = Util.CommonTypes;
 
-		XNamespace wsse =(XNamespace)Util.mWsse;
-		XNamespace wsu = (XNamespace)Util.mТ;
-		XNamespace wsuBody = (XNamespace)Util.mТ;
+		XNamespace wsse =Util.WssSecext;
+		XNamespace wsu = Util.WssUtility;
+		XNamespace wsuBody = Util.WssUtility;
 
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.Label label1;
@@ -75,7 +75,7 @@ namespace Altetro
 			// 
 			this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right));
-			this.label1.Font = new System.Drawing.Font(Util.f, 16f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
+			this.label1.Font = new System.Drawing.Font(Util.FontName, 16f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
 			this.label1.Location = new System.Drawing.Point(0, 0);
 			this.label1.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
 			this.label1.Name = Schema.title;
@@ -133,7 +133,7 @@ namespace Altetro
 			this.btnExit.ButtonColor = 1;
 			this.btnExit.ButtonSize = 0;
 			this.btnExit.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.btnExit.Font = new System.Drawing.Font(Util.f, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
+			this.btnExit.Font = new System.Drawing.Font(Util.FontName, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
 			this.btnExit.ForeColor = System.Drawing.Color.Black;
 			this.btnExit.Location = new System.Drawing.Point(261, 177);
 			this.btnExit.Name = Schema.opusti;
@@ -149,7 +149,7 @@ namespace Altetro
 			this.btnProc.ButtonColor = 1;
 			this.btnProc.ButtonSize = 0;
 			this.btnProc.DialogResult = System.Windows.Forms.DialogResult.None;
-			this.btnProc.Font = new System.Drawing.Font(Util.f, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
+			this.btnProc.Font = new System.Drawing.Font(Util.FontName, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
 			this.btnProc.ForeColor = System.Drawing.Color.Black;
 			this.btnProc.Location = new System.Drawing.Point(53, 177);
 			this.btnProc.Name = Schema.btnProcName;
@@ -170,7 +170,7 @@ namespace Altetro
 			this.Controls.Add(this.btnExit);
 			this.Controls.Add(this.btnProc);
 			this.Controls.Add(this.label1);
-			this.Font = new System.Drawing.Font(Util.f, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
+			this.Font = new System.Drawing.Font(Util.FontName, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
 			this.Margin = new System.Windows.Forms.Padding(4);
 			this.Name = Schema.Status;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -211,7 +211,7 @@ namespace Altetro
 
       XDocument xdoc = ForStatus();
       XDocument xdoc1 = WC.FinaPotpis(xdoc);
-      string SOAPAction = WClient.mRlVrac;
+      string SOAPAction = WClient.EvidentirajAction;
       XDocument xdoc2 = WC.SendSoapMessage(xdoc1, SOAPAction);
       if (xdoc2 == null)
         return;
@@ -257,8 +257,8 @@ namespace Altetro
               new XElement(wsse + Schema.BinarySecurityToken, new object[]
               {
                 new XAttribute(XNamespace.Xmlns + Schema.tns, tns),
-                new XAttribute(Schema.EncodingType,Util.m047),
-                new XAttribute(Schema.ValueType, Util.m043),
+                new XAttribute(Schema.EncodingType,Util.Base64Binary),
+                new XAttribute(Schema.ValueType, Util.X509v3),
                 new XAttribute(wsu + Schema.Id, Schema.X509),
                 Convert.ToBase64String(WC.Certifikat.RawData)
               }),

@@ -93,7 +93,7 @@ namespace Altetro
 		public const string PreuzmiRacun = "PreuzmiRacun";
 		public const string Odgovor = "Odgovor";
 		public const string Echo = "Echo";
-		public const string PopisAction = Util.mc + "/" + PopisRacuna;
+		public const string PopisAction = Util.OutgoingInvoice + "/" + PopisRacuna;
 		public const string body = "body";
 		public const string sep = "#";
 

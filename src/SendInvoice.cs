@@ -11,7 +11,7 @@ namespace Altetro
   /// </summary>
   public class SendInvoice : System.Windows.Forms.Form
   {
-    XNamespace eslog = (XNamespace)Util.mc;
+    XNamespace eslog = Util.OutgoingInvoice;
 
     private System.ComponentModel.IContainer components = null;
     private System.Windows.Forms.Label label1;
@@ -48,7 +48,7 @@ namespace Altetro
       // 
       // label1
       // 
-      this.label1.Font = new System.Drawing.Font(Util.f, 16f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
+      this.label1.Font = new System.Drawing.Font(Util.FontName, 16f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
       this.label1.Location = new System.Drawing.Point(0, 0);
       this.label1.Name = Schema.title;
       this.label1.Size = new System.Drawing.Size(436, 79);
@@ -105,7 +105,7 @@ namespace Altetro
       this.Controls.Add(this.btnTrazi);
       this.Controls.Add(this.btnProc);
       this.Controls.Add(this.btnExit);
-      this.Font = new System.Drawing.Font(Util.f, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
+      this.Font = new System.Drawing.Font(Util.FontName, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Text = Schema.posaljiRac;
       this.ResumeLayout(false);

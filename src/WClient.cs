@@ -17,8 +17,8 @@ namespace Altetro
 	public class WClient
 	{
 		/// <summary>SOAP actions of the status change and of the status query.</summary>
-		public static readonly string mRlProc = Util.mČH + "/" + Schema.PoslovniProces;
-		public static readonly string mRlVrac = Util.mc + "/" + Schema.EvidentirajPoslovniProces;
+		public static readonly string PoslovniProcesAction = Util.IncomingInvoice + "/" + Schema.PoslovniProces;
+		public static readonly string EvidentirajAction = Util.OutgoingInvoice + "/" + Schema.EvidentirajPoslovniProces;
 
 		/// <summary>The company's certificate with its private key; null where there is none.</summary>
 		public X509Certificate2 Certifikat;
@@ -40,21 +40,21 @@ namespace Altetro
 		{
 			// The BinarySecurityToken's wsu:Id has no wsu prefix in scope; declaring it on the
 			// envelope keeps that attribute in its namespace through signing and sending.
-			if (xdoc.Root.GetPrefixOfNamespace(Util.mТ) == null)
-				xdoc.Root.Add(new XAttribute(XNamespace.Xmlns + Schema.wsu, Util.mТ));
+			if (xdoc.Root.GetPrefixOfNamespace(Util.WssUtility) == null)
+				xdoc.Root.Add(new XAttribute(XNamespace.Xmlns + Schema.wsu, Util.WssUtility));
 			XmlDocument doc = new XmlDocument { PreserveWhitespace = true };
 			using (XmlReader reader = xdoc.CreateReader())
 				doc.Load(reader);
 			XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
-			ns.AddNamespace(Schema.wsse, Util.mWsse);
-			ns.AddNamespace(Schema.wsu, Util.mТ);
+			ns.AddNamespace(Schema.wsse, Util.WssSecext);
+			ns.AddNamespace(Schema.wsu, Util.WssUtility);
 
 			WsuSignedXml potpis = new WsuSignedXml(doc) { SigningKey = Certifikat.PrivateKey };
 			potpis.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigExcC14NTransformUrl;
 			potpis.SignedInfo.SignatureMethod = "http://www.w3.org/2001/04/xmldsig-more#rsa-sha256";
 			foreach (XmlElement element in doc.SelectNodes("//*[@wsu:Id]", ns))
 			{
-				Reference reference = new Reference("#" + element.GetAttribute(Schema.Id, Util.mТ));
+				Reference reference = new Reference("#" + element.GetAttribute(Schema.Id, Util.WssUtility));
 				reference.DigestMethod = "http://www.w3.org/2001/04/xmlenc#sha256";
 				reference.AddTransform(new XmlDsigExcC14NTransform());
 				potpis.AddReference(reference);
@@ -94,7 +94,7 @@ namespace Altetro
 		/// </summary>
 		public XElement Posalji(XNamespace ns, string name, object content)
 		{
-			XNamespace soapenv = Util.mČ, tns = Util.m하, wsse = Util.mWsse, wsu = Util.mТ;
+			XNamespace soapenv = Util.SoapEnvelope, tns = Util.CommonTypes, wsse = Util.WssSecext, wsu = Util.WssUtility;
 			XDocument xdoc = new XDocument(new XDeclaration(Schema.v11, Schema.utf, Schema.no),
 				new XComment(Schema.XmlSoapVer11),
 				new XElement(soapenv + Schema.Envelope,
@@ -105,8 +105,8 @@ namespace Altetro
 						new XElement(wsse + Schema.Security,
 							new XAttribute(XNamespace.Xmlns + Schema.wsse, wsse),
 							new XElement(wsse + Schema.BinarySecurityToken,
-								new XAttribute(Schema.EncodingType, Util.m047),
-								new XAttribute(Schema.ValueType, Util.m043),
+								new XAttribute(Schema.EncodingType, Util.Base64Binary),
+								new XAttribute(Schema.ValueType, Util.X509v3),
 								new XAttribute(wsu + Schema.Id, Schema.X509),
 								Convert.ToBase64String(Certifikat.RawData)),
 							new XElement(wsu + Schema.Timestamp,
@@ -130,7 +130,7 @@ namespace Altetro
 		/// <summary>The reply's error text: OK where the exchange did the job.</summary>
 		public static string Greska(XElement odgovor)
 		{
-			return odgovor.Element((XNamespace)Util.m하 + Schema.ZaglavljeOdgovora).Element((XNamespace)Util.m하 + Schema.greska).Value;
+			return odgovor.Element((XNamespace)Util.CommonTypes + Schema.ZaglavljeOdgovora).Element((XNamespace)Util.CommonTypes + Schema.greska).Value;
 		}
 
 		/// <summary>SignedXml finds elements by wsu:Id only through this override.</summary>
@@ -141,7 +141,7 @@ namespace Altetro
 			public override XmlElement GetIdElement(XmlDocument doc, string id)
 			{
 				return base.GetIdElement(doc, id) ?? (XmlElement)doc.SelectSingleNode(
-					"//*[@*[local-name()='" + Schema.Id + "' and namespace-uri()='" + Util.mТ + "']='" + id + "']");
+					"//*[@*[local-name()='" + Schema.Id + "' and namespace-uri()='" + Util.WssUtility + "']='" + id + "']");
 			}
 		}
 	}

@@ -48,7 +48,7 @@ namespace Altetro.Tests
 			Helpers.Field<TextBox>(form, "tbROI").Text = "nema-" + number;
 			Assert.Equal("Račun nije pronađen", Click(form));
 			XDocument reply = form.ChangeStatus(number, "NEPOZNAT");
-			Assert.Equal("Nepoznat status NEPOZNAT", reply.Descendants((XNamespace)Util.m하 + Schema.greska).Single().Value);
+			Assert.Equal("Nepoznat status NEPOZNAT", reply.Descendants((XNamespace)Util.CommonTypes + Schema.greska).Single().Value);
 
 			WClient closed = Helpers.Field<WClient>(form, "WC");
 			typeof(WClient).GetField("Adresa", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(closed, "http://127.0.0.1:9/");
@@ -62,9 +62,9 @@ namespace Altetro.Tests
 			FinaUraSts form = new FinaUraSts();
 			WClient client = new WClient(Schema.uraTrustPath);
 			XDocument signed = client.FinaPotpis((XDocument)Helpers.Call(form, "ForStatusPR", number, Schema.stsPlacen));
-			signed.Descendants((XNamespace)Util.mČH + Schema.BrojRacuna).Single().Value = "nema-" + number;
-			XDocument reply = client.SendSoapMessage(signed, WClient.mRlProc);
-			Assert.Equal("Potpis poruke nije valjan", reply.Descendants((XNamespace)Util.m하 + Schema.greska).Single().Value);
+			signed.Descendants((XNamespace)Util.IncomingInvoice + Schema.BrojRacuna).Single().Value = "nema-" + number;
+			XDocument reply = client.SendSoapMessage(signed, WClient.PoslovniProcesAction);
+			Assert.Equal("Potpis poruke nije valjan", reply.Descendants((XNamespace)Util.CommonTypes + Schema.greska).Single().Value);
 		}
 
 		[Fact]

@@ -25,11 +25,11 @@ namespace Altetro
     private WClient Klijent;
     private Panel panel1;
 
-    protected readonly XNamespace soapenv = Util.mČ;
-    private readonly XNamespace tns = Util.mc;
-    protected readonly XNamespace v01 = Util.m하;
-    private readonly XNamespace wsse = Util.mWsse;
-    private readonly XNamespace wsu = Util.mТ;
+    protected readonly XNamespace soapenv = Util.SoapEnvelope;
+    private readonly XNamespace tns = Util.OutgoingInvoice;
+    protected readonly XNamespace v01 = Util.CommonTypes;
+    private readonly XNamespace wsse = Util.WssSecext;
+    private readonly XNamespace wsu = Util.WssUtility;
 
     public static string[] StatusCode = new string[] { Schema.stsPocetni, Schema.stsPreuzet, Schema.stsPrihvacen, Schema.stsOdbijen, Schema.stsPlacen, Schema.stsStorniran };
     public static string[] StatusCodeCro = new string[] { Schema.croPoslan, Schema.croPreuzet, Schema.croPrihvacen, Schema.croOdbijen, Schema.croPlacen, Schema.croStorniran, Schema.stsNula };
@@ -321,8 +321,8 @@ namespace Altetro
           new XAttribute(XNamespace.Xmlns + Schema.wsse, wsse),
           new XElement(wsse + Schema.BinarySecurityToken,
             new XAttribute(XNamespace.Xmlns + Schema.v01, v01),
-            new XAttribute(Schema.EncodingType, Util.m047),
-            new XAttribute(Schema.ValueType, Util.m043),
+            new XAttribute(Schema.EncodingType, Util.Base64Binary),
+            new XAttribute(Schema.ValueType, Util.X509v3),
             new XAttribute(wsu + Schema.Id, Schema.X509),
             Convert.ToBase64String(Klijent.Certifikat.RawData)),
           new XElement(wsu + Schema.Timestamp,
