@@ -327,7 +327,7 @@ namespace Altetro
             Convert.ToBase64String(Klijent.Certifikat.RawData)),
           new XElement(wsu + Schema.Timestamp,
             new XAttribute(XNamespace.Xmlns + Schema.wsu, wsu),
-            new XAttribute(Schema.Id, Schema.x509cert),
+            new XAttribute(Schema.Id, Schema.tsId),
             new XElement(wsu + Schema.Created, DateTime.UtcNow.ToString(Schema.dt)),
             new XElement(wsu + Schema.Expires, DateTime.UtcNow.AddMinutes(5.0).ToString(Schema.dt)))));
 
@@ -347,7 +347,7 @@ namespace Altetro
                   new XElement(v01 + Schema.DatumDo, DoDana.Value.ToString(Schema.datum))))))));
 
       return new XDocument(
-        new XDeclaration(Schema.v11, Schema.utf, Schema.no),
+        new XDeclaration(Schema.xmlVer, Schema.utf, Schema.no),
         new XComment(Schema.XmlSoapVer11),
         new XElement(soapenv + Schema.Envelope,
           new XAttribute(XNamespace.Xmlns + Schema.soapenv, soapenv),

@@ -63,7 +63,7 @@ namespace Altetro
       this.label2.AutoSize = true;
       this.label2.Location = new System.Drawing.Point(48, 84);
       this.label2.Name = Schema.rac;
-      this.label2.Text = Schema.oibLbl;
+      this.label2.Text = Schema.brRacLbl;
       // 
       // tbBroj
       // 
@@ -78,7 +78,7 @@ namespace Altetro
       this.label5.AutoSize = true;
       this.label5.Location = new System.Drawing.Point(48, 124);
       this.label5.Name = Schema.stsLbl;
-      this.label5.Text = Schema.god1;
+      this.label5.Text = Schema.godLbl;
       // 
       // tbGodina
       // 
@@ -92,7 +92,7 @@ namespace Altetro
       // 
       this.btnExit.DialogResult = System.Windows.Forms.DialogResult.Cancel;
       this.btnExit.Location = new System.Drawing.Point(261, 177);
-      this.btnExit.Name = Schema.opusti;
+      this.btnExit.Name = Schema.btnExitName;
       this.btnExit.Size = new System.Drawing.Size(120, 30);
       this.btnExit.TabIndex = 4;
       this.btnExit.Text = Schema.btnOdustani;

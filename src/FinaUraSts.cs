@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Linq;
 using System.Windows.Forms;
-using System.Numerics;
 
 namespace Altetro
 {
@@ -24,7 +23,7 @@ namespace Altetro
 		private ProcesBtn btnProc;
 		private ExitBtn btnExit;
 		private System.Windows.Forms.Label label5;
-		private System.Windows.Forms.TextBox tbROI;
+		private System.Windows.Forms.TextBox tbBrojRacuna;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.HelpProvider hlpProvider;
 		private System.Windows.Forms.ComboBox cbStatus;
@@ -37,11 +36,10 @@ namespace Altetro
     /// </summary>
     public FinaUraSts() 
     {
-      string trustPath = Schema.uraTrustPath;
-      WC = new WClient(trustPath);
+      WC = new WClient(Schema.uraTrustPath);
       InitializeComponent();
       this.hlpProvider.HelpNamespace = User.WebHelp + Schema.Fina_Potvrda;
-      this.hlpProvider.SetShowHelp((Control) this, true);
+      this.hlpProvider.SetShowHelp(this, true);
 			// The empty status is taken out of the list, and index 0 is then treated as
 			// unselectable, so the default lands on the first real choice.
 			cbStatus.Items.AddRange(FinaUraList.StatusCodeCro);
@@ -60,7 +58,7 @@ namespace Altetro
     {
 			this.label3 = new System.Windows.Forms.Label();
 			this.label5 = new System.Windows.Forms.Label();
-			this.tbROI = new System.Windows.Forms.TextBox();
+			this.tbBrojRacuna = new System.Windows.Forms.TextBox();
 			this.label4 = new System.Windows.Forms.Label();
 			this.hlpProvider = new System.Windows.Forms.HelpProvider();
 			this.cbStatus = new System.Windows.Forms.ComboBox();
@@ -90,16 +88,16 @@ namespace Altetro
 			this.label5.TabIndex = 13;
 			this.label5.Text = Schema.stsNovi;
 			// 
-			// tbROI
+			// tbBrojRacuna
 			// 
-			this.tbROI.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top 
+			this.tbBrojRacuna.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.tbROI.Location = new System.Drawing.Point(265, 81);
-			this.tbROI.Name = Schema.brRac;
-			this.tbROI.Size = new System.Drawing.Size(119, 26);
-			this.tbROI.TabIndex = 12;
-			this.tbROI.Text = Schema.zero;
-			this.tbROI.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+			this.tbBrojRacuna.Location = new System.Drawing.Point(265, 81);
+			this.tbBrojRacuna.Name = Schema.brRac;
+			this.tbBrojRacuna.Size = new System.Drawing.Size(119, 26);
+			this.tbBrojRacuna.TabIndex = 12;
+			this.tbBrojRacuna.Text = Schema.zero;
+			this.tbBrojRacuna.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 			// 
 			// label4
 			// 
@@ -108,14 +106,14 @@ namespace Altetro
 			this.label4.Name = Schema.rac;
 			this.label4.Size = new System.Drawing.Size(217, 19);
 			this.label4.TabIndex = 11;
-			this.label4.Text = Schema.jRac;
+			this.label4.Text = Schema.primljeniRacLbl;
 			// 
 			// cbStatus
 			// 
 			this.cbStatus.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.cbStatus.FormattingEnabled = true;
 			this.cbStatus.Location = new System.Drawing.Point(218, 124);
-			this.cbStatus.Name = Schema.txt;
+			this.cbStatus.Name = Schema.cbStatus;
 			this.cbStatus.Size = new System.Drawing.Size(165, 27);
 			this.cbStatus.TabIndex = 14;
 			this.cbStatus.SelectedIndexChanged += new System.EventHandler(this.cbStatus_SelectedIndexChanged);
@@ -130,7 +128,7 @@ namespace Altetro
 			this.btnExit.Font = new System.Drawing.Font(Util.FontName, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
 			this.btnExit.ForeColor = System.Drawing.Color.Black;
 			this.btnExit.Location = new System.Drawing.Point(261, 182);
-			this.btnExit.Name = Schema.opusti;
+			this.btnExit.Name = Schema.btnExitName;
 			this.btnExit.Size = new System.Drawing.Size(120, 30);
 			this.btnExit.TabIndex = 10;
 			this.btnExit.Text = Schema.btnOdustani;
@@ -149,7 +147,7 @@ namespace Altetro
 			this.btnProc.Name = Schema.btnProcName;
 			this.btnProc.Size = new System.Drawing.Size(120, 30);
 			this.btnProc.TabIndex = 8;
-			this.btnProc.Text = Schema.provjeri;
+			this.btnProc.Text = Schema.posalji;
 			this.btnProc.Click += new System.EventHandler(this.btnProc_Click);
 			// 
 			// FinaUraSts
@@ -159,7 +157,7 @@ namespace Altetro
 			this.ClientSize = new System.Drawing.Size(437, 241);
 			this.Controls.Add(this.cbStatus);
 			this.Controls.Add(this.label5);
-			this.Controls.Add(this.tbROI);
+			this.Controls.Add(this.tbBrojRacuna);
 			this.Controls.Add(this.label4);
 			this.Controls.Add(this.btnExit);
 			this.Controls.Add(this.btnProc);
@@ -197,12 +195,12 @@ namespace Altetro
 			// Where the call fails nothing is shown; a reply lacking any of these elements (a SOAP
 			// fault) is shown as its own text. Only a greska value equal to OK counts as success;
 			// any other text is shown as the error.
-			XDocument xdoc = ChangeStatus(tbROI.Text, stsItem);
+			XDocument xdoc = ChangeStatus(tbBrojRacuna.Text, stsItem);
 			if (xdoc == null)
 				return;
 			string retVal = xdoc.Root.Element(soapenv + Schema.Body)?.Element(eslog + Schema.PoslovniProcesOdgovor)?.Element(tns + Schema.ZaglavljeOdgovora)?.Element(tns + Schema.greska)?.Value ?? xdoc.Root.Value;
 			if (retVal == Schema.OK)
-				Javi.Poruka(Schema.poruka + tbROI.Text
+				Javi.Poruka(Schema.poruka + tbBrojRacuna.Text
 					+ Schema.promjenjenStatus + stsItem);
       else
 				Javi.Poruka(retVal);
@@ -216,10 +214,7 @@ namespace Altetro
     /// </summary>
     public XDocument ChangeStatus(string BrojRacuna,string stsItem)
     {
-      XDocument xdoc = ForStatusPR(BrojRacuna, stsItem);
-      XDocument xdoc1 = WC.FinaPotpis(xdoc);
-      string SOAPAction = WClient.PoslovniProcesAction;
-      return WC.SendSoapMessage(xdoc1, SOAPAction);
+      return WC.SendSoapMessage(WC.FinaPotpis(ForStatusPR(BrojRacuna, stsItem)), WClient.PoslovniProcesAction);
     }
 
 		/// <summary>
@@ -233,7 +228,7 @@ namespace Altetro
       // Each call creates a fresh message id with Guid.NewGuid, so two sends of the same change
       // never share an id.
       return new XDocument(
-        new XDeclaration(Schema.v11, Schema.utf, Schema.no), new object[2] {
+        new XDeclaration(Schema.xmlVer, Schema.utf, Schema.no), new object[2] {
         new XComment(Schema.XmlSoapVer11),
        new XElement( soapenv + Schema.Envelope, new object[5]{
         new XAttribute( XNamespace.Xmlns + Schema.soapenv, soapenv),								
@@ -254,7 +249,7 @@ namespace Altetro
 				    }),
               new XElement(wsu+ Schema.Timestamp,
                   new XAttribute(XNamespace.Xmlns+Schema.wsu, wsu),
-                  new XAttribute(Schema.Id, Schema.x509cert),
+                  new XAttribute(Schema.Id, Schema.tsId),
                   new XElement(wsu+Schema.Created,DateTime.UtcNow.ToString(Schema.dt)),
                   new XElement(wsu+Schema.Expires,DateTime.UtcNow.AddMinutes(5.0).ToString(Schema.dt))
                   )
@@ -272,7 +267,7 @@ namespace Altetro
                     new XElement(tns + Schema.PosiljateljPorukeIdentifikator, 
                                  Schema.OIB + User.Oib),
                     new XElement(tns + Schema.PrimateljPorukeIdentifikator, 
-                                 Schema.c910)                      
+                                 Schema.primatelj)                      
                   }
                   ),
                     new XElement(eslog + Schema.Sadrzaj, new XElement(eslog + Schema.PromijeniStatusRacuna, new object[2]{

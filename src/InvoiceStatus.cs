@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Linq;
 using System.Windows.Forms;
-using System.Numerics;
 
 namespace Altetro
 {
@@ -29,7 +28,7 @@ namespace Altetro
 		private System.Windows.Forms.Label label1;
 		private ProcesBtn btnProc;
 		private ExitBtn btnExit;
-		private System.Windows.Forms.TextBox tbOIB;
+		private System.Windows.Forms.TextBox tbBrojRacuna;
 		private System.Windows.Forms.Label label5;
 		private System.Windows.Forms.TextBox tbGodina;
 		private System.Windows.Forms.Label label2;
@@ -44,11 +43,10 @@ namespace Altetro
     /// </summary>
     public InvoiceStatus() 
     {
-      string trustPath = Schema.stsTrustPath;
-      WC = new WClient(trustPath);
+      WC = new WClient(Schema.stsTrustPath);
       InitializeComponent();
       this.hlpProvider.HelpNamespace = User.WebHelp + Schema.Potvrda_racuna;
-      this.hlpProvider.SetShowHelp((Control) this, true);
+      this.hlpProvider.SetShowHelp(this, true);
       this.tbGodina.Text = DateTime.Now.Year.ToString();
     }
 
@@ -64,7 +62,7 @@ namespace Altetro
 			this.label1 = new System.Windows.Forms.Label();
 			this.tbGodina = new System.Windows.Forms.TextBox();
 			this.label5 = new System.Windows.Forms.Label();
-			this.tbOIB = new System.Windows.Forms.TextBox();
+			this.tbBrojRacuna = new System.Windows.Forms.TextBox();
 			this.label2 = new System.Windows.Forms.Label();
 			this.hlpProvider = new System.Windows.Forms.HelpProvider();
 			this.btnExit = new ExitBtn();
@@ -81,7 +79,7 @@ namespace Altetro
 			this.label1.Name = Schema.title;
 			this.label1.Size = new System.Drawing.Size(436, 79);
 			this.label1.TabIndex = 0;
-			this.label1.Text = Schema.uhRac;
+			this.label1.Text = Schema.statusIzlaznog;
 			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// tbGodina
@@ -93,7 +91,7 @@ namespace Altetro
 			this.tbGodina.Size = new System.Drawing.Size(104, 26);
 			this.tbGodina.TabIndex = 4;
 			this.tbGodina.TabStop = false;
-			this.tbGodina.Text = Schema.stop;
+			this.tbGodina.Text = Schema.zero;
 			this.tbGodina.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 			// 
 			// label5
@@ -104,18 +102,18 @@ namespace Altetro
 			this.label5.Name = Schema.stsLbl;
 			this.label5.Size = new System.Drawing.Size(93, 19);
 			this.label5.TabIndex = 3;
-			this.label5.Text = Schema.god1;
+			this.label5.Text = Schema.godLbl;
 			// 
-			// tbOIB
+			// tbBrojRacuna
 			// 
-			this.tbOIB.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-			this.tbOIB.Location = new System.Drawing.Point(187, 81);
-			this.tbOIB.Name = Schema.brRac;
-			this.tbOIB.Size = new System.Drawing.Size(193, 26);
-			this.tbOIB.TabIndex = 2;
-			this.tbOIB.Text = Schema.en;
-			this.tbOIB.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-			this.tbOIB.Enter += new System.EventHandler(this.tbOIB_Enter);
+			this.tbBrojRacuna.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.tbBrojRacuna.Location = new System.Drawing.Point(187, 81);
+			this.tbBrojRacuna.Name = Schema.brRac;
+			this.tbBrojRacuna.Size = new System.Drawing.Size(193, 26);
+			this.tbBrojRacuna.TabIndex = 2;
+			this.tbBrojRacuna.Text = Schema.pocetniBroj;
+			this.tbBrojRacuna.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+			this.tbBrojRacuna.Enter += new System.EventHandler(this.tbBrojRacuna_Enter);
 			// 
 			// label2
 			// 
@@ -124,7 +122,7 @@ namespace Altetro
 			this.label2.Name = Schema.rac;
 			this.label2.Size = new System.Drawing.Size(83, 19);
 			this.label2.TabIndex = 1;
-			this.label2.Text = Schema.oibLbl;
+			this.label2.Text = Schema.brRacLbl;
 			// 
 			// btnExit
 			// 
@@ -136,7 +134,7 @@ namespace Altetro
 			this.btnExit.Font = new System.Drawing.Font(Util.FontName, 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
 			this.btnExit.ForeColor = System.Drawing.Color.Black;
 			this.btnExit.Location = new System.Drawing.Point(261, 177);
-			this.btnExit.Name = Schema.opusti;
+			this.btnExit.Name = Schema.btnExitName;
 			this.btnExit.Size = new System.Drawing.Size(120, 30);
 			this.btnExit.TabIndex = 6;
 			this.btnExit.Text = Schema.btnOdustani;
@@ -165,7 +163,7 @@ namespace Altetro
 			this.ClientSize = new System.Drawing.Size(437, 236);
 			this.Controls.Add(this.tbGodina);
 			this.Controls.Add(this.label5);
-			this.Controls.Add(this.tbOIB);
+			this.Controls.Add(this.tbBrojRacuna);
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.btnExit);
 			this.Controls.Add(this.btnProc);
@@ -174,7 +172,7 @@ namespace Altetro
 			this.Margin = new System.Windows.Forms.Padding(4);
 			this.Name = Schema.Status;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = Schema.potvrdaRac1;
+			this.Text = Schema.statusRacuna;
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
@@ -192,12 +190,12 @@ namespace Altetro
     /// because ForStatus cannot build the token without one. After Close the selection is still
     /// set, because the method does not return early.
     /// </summary>
-    private void tbOIB_Enter(object sender, EventArgs e)
+    private void tbBrojRacuna_Enter(object sender, EventArgs e)
     {
       if (WC.Certifikat == null)
         this.Close();
-      this.tbOIB.SelectionStart = 0;
-      this.tbOIB.SelectionLength = 3;
+      this.tbBrojRacuna.SelectionStart = 0;
+      this.tbBrojRacuna.SelectionLength = 3;
     }
 
     /// <summary>
@@ -209,26 +207,23 @@ namespace Altetro
       Cursor.Current = Cursors.WaitCursor;
       btnExit.Focus();
 
-      XDocument xdoc = ForStatus();
-      XDocument xdoc1 = WC.FinaPotpis(xdoc);
-      string SOAPAction = WClient.EvidentirajAction;
-      XDocument xdoc2 = WC.SendSoapMessage(xdoc1, SOAPAction);
-      if (xdoc2 == null)
+      XDocument reply = WC.SendSoapMessage(WC.FinaPotpis(ForStatus()), WClient.EvidentirajAction);
+      if (reply == null)
         return;
 
       // A reply of a different shape (a SOAP fault) is shown as its own text.
-      XElement xelement1 = xdoc2.Root.Element(soapenv + Schema.Body)?.Element(ins + Schema.EvidentirajPoslovniProcesOdgovor);
-      string str = xelement1?.Element(agg + Schema.ZaglavljeOdgovora)?.Element(agg + Schema.greska)?.Value ?? xdoc2.Root.Value;
-      if (str == Schema.OK)
+      XElement response = reply.Root.Element(soapenv + Schema.Body)?.Element(ins + Schema.EvidentirajPoslovniProcesOdgovor);
+      string error = response?.Element(agg + Schema.ZaglavljeOdgovora)?.Element(agg + Schema.greska)?.Value ?? reply.Root.Value;
+      if (error == Schema.OK)
       {
-        XElement element = xelement1.Element(ins + Schema.ArhivskaKnjizica).Element(agg + Schema.PromjenaStatusaRacuna);
-        string r1 = element.Element(agg + Schema.BrojRacunaOdg).Value;
-        string r2 = element.Element(agg + Schema.PreuzetiStatus).Value;
-        Javi.Poruka(Schema.poruka + this.tbOIB.Text + Schema.ima + r1 
-					+ Schema.jeBroj + r2);
+        XElement element = response.Element(ins + Schema.ArhivskaKnjizica).Element(agg + Schema.PromjenaStatusaRacuna);
+        string number = element.Element(agg + Schema.BrojRacunaOdg).Value;
+        string status = element.Element(agg + Schema.PreuzetiStatus).Value;
+        Javi.Poruka(Schema.poruka + this.tbBrojRacuna.Text + Schema.ima + number 
+					+ Schema.iStatus + status);
       }
       else
-        Javi.Poruka(str);
+        Javi.Poruka(error);
       Cursor.Current = Cursors.Default;
     }
 
@@ -239,11 +234,8 @@ namespace Altetro
     /// </summary>
     private XDocument ForStatus()
     {
-      XDeclaration declaration = new XDeclaration(Schema.v11, Schema.utf, Schema.no);
-      XDocument retDoc;
-
-      retDoc= new XDocument(
-        declaration, new object[2] {
+      return new XDocument(
+        new XDeclaration(Schema.xmlVer, Schema.utf, Schema.no), new object[2] {
         new XComment(Schema.XmlSoapVer11),
          new XElement( soapenv + Schema.Envelope, new object[5]
           {
@@ -263,7 +255,7 @@ namespace Altetro
                 Convert.ToBase64String(WC.Certifikat.RawData)
               }),
               new XElement(wsu + Schema.Timestamp, new XAttribute(XNamespace.Xmlns + Schema.wsu, wsu),
-                new XAttribute(Schema.Id, Schema.x509cert),
+                new XAttribute(Schema.Id, Schema.tsId),
                 new XElement(wsu + Schema.Created, DateTime.UtcNow.ToString(Schema.dt)),
                 new XElement(wsu + Schema.Expires,DateTime.UtcNow.AddMinutes(5.0).ToString(Schema.dt))
                 )
@@ -283,7 +275,7 @@ namespace Altetro
                   }
                   ),                    
                     new XElement(eslog + Schema.Sadrzaj, new XElement(ins + Schema.ArhivskaKnjizica, new object[2]{
-                        new XElement(eslog + Schema.BrRacuna, this.tbOIB.Text),
+                        new XElement(eslog + Schema.BrRacuna, this.tbBrojRacuna.Text),
                         new XElement(eslog + Schema.DatumRacuna, this.tbGodina.Text)
                   }
                   )
@@ -296,7 +288,6 @@ namespace Altetro
             )
           }
           );
-      return retDoc;
     }
 
     private void btnExit_Click(object sender, EventArgs e)

@@ -15,7 +15,7 @@ namespace Altetro
 		public const string Potvrda_racuna = "financ/potvrda_racuna.htm";
 
 		// XML declaration, comment and formats
-		public const string v11 = "1.0";
+		public const string xmlVer = "1.0";
 		public const string utf = "utf-8";
 		public const string no = "no";
 		public const string XmlSoapVer11 = "SOAP 1.1";
@@ -44,14 +44,13 @@ namespace Altetro
 		public const string Id = "Id";
 		public const string X509 = "X509-1";
 		public const string Timestamp = "Timestamp";
-		public const string x509cert = "TS-1";
+		public const string tsId = "TS-1";
 		public const string Created = "Created";
 		public const string Expires = "Expires";
 
 		// The exchange's messages
 		public const string OIB = "9934:";
 		public const string primatelj = "9934:85821130368";
-		public const string c910 = primatelj;
 		public const string OK = "OK";
 		public const string IdPoruke = "IdPoruke";
 		public const string Zaglavlje = "Zaglavlje";
@@ -133,28 +132,27 @@ namespace Altetro
 		public const string stsLbl = "lblStatus";
 		public const string brRac = "tbBrojRacuna";
 		public const string god = "tbGodina";
-		public const string txt = "cbStatus";
-		public const string opusti = "btnExit";
+		public const string cbStatus = "cbStatus";
+		public const string btnExitName = "btnExit";
 		public const string btnProcName = "btnProc";
 		public const string statusRac = "FinaUraSts";
 
 		// Captions and messages
-		public const string en = "000";
+		public const string pocetniBroj = "000";
 		public const string zero = "0";
-		public const string stop = "0";
 		public const string btnOdustani = "Odustani";
 		public const string dohvRac = "Dohvati";
-		public const string provjeri = "Pošalji";
-		public const string uhRac = "Status izlaznog računa";
-		public const string potvrdaRac1 = "Status računa";
+		public const string posalji = "Pošalji";
+		public const string statusIzlaznog = "Status izlaznog računa";
+		public const string statusRacuna = "Status računa";
 		public const string promjeniStatus = "Promjena statusa računa";
-		public const string jRac = "Broj primljenog računa:";
-		public const string oibLbl = "Broj računa:";
-		public const string god1 = "Godina:";
+		public const string primljeniRacLbl = "Broj primljenog računa:";
+		public const string brRacLbl = "Broj računa:";
+		public const string godLbl = "Godina:";
 		public const string stsNovi = "Novi status:";
 		public const string poruka = "Račun ";
 		public const string ima = " ima broj ";
-		public const string jeBroj = " i status ";
+		public const string iStatus = " i status ";
 		public const string promjenjenStatus = " dobio je status ";
 		public const string datoteka = "Datoteka:";
 		public const string posaljiRac = "Slanje računa";

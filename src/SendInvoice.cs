@@ -81,7 +81,7 @@ namespace Altetro
       // 
       this.btnExit.DialogResult = System.Windows.Forms.DialogResult.Cancel;
       this.btnExit.Location = new System.Drawing.Point(261, 150);
-      this.btnExit.Name = Schema.opusti;
+      this.btnExit.Name = Schema.btnExitName;
       this.btnExit.Size = new System.Drawing.Size(120, 30);
       this.btnExit.TabIndex = 4;
       this.btnExit.Text = Schema.btnOdustani;
@@ -93,7 +93,7 @@ namespace Altetro
       this.btnProc.Name = Schema.btnProcName;
       this.btnProc.Size = new System.Drawing.Size(120, 30);
       this.btnProc.TabIndex = 3;
-      this.btnProc.Text = Schema.provjeri;
+      this.btnProc.Text = Schema.posalji;
       this.btnProc.Click += new System.EventHandler(this.btnProc_Click);
       // 
       // SendInvoice

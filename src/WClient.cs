@@ -95,7 +95,7 @@ namespace Altetro
 		public XElement Posalji(XNamespace ns, string name, object content)
 		{
 			XNamespace soapenv = Util.SoapEnvelope, tns = Util.CommonTypes, wsse = Util.WssSecext, wsu = Util.WssUtility;
-			XDocument xdoc = new XDocument(new XDeclaration(Schema.v11, Schema.utf, Schema.no),
+			XDocument xdoc = new XDocument(new XDeclaration(Schema.xmlVer, Schema.utf, Schema.no),
 				new XComment(Schema.XmlSoapVer11),
 				new XElement(soapenv + Schema.Envelope,
 					new XAttribute(XNamespace.Xmlns + Schema.soapenv, soapenv),
@@ -111,7 +111,7 @@ namespace Altetro
 								Convert.ToBase64String(Certifikat.RawData)),
 							new XElement(wsu + Schema.Timestamp,
 								new XAttribute(XNamespace.Xmlns + Schema.wsu, wsu),
-								new XAttribute(Schema.Id, Schema.x509cert),
+								new XAttribute(Schema.Id, Schema.tsId),
 								new XElement(wsu + Schema.Created, DateTime.UtcNow.ToString(Schema.dt)),
 								new XElement(wsu + Schema.Expires, DateTime.UtcNow.AddMinutes(5.0).ToString(Schema.dt))))),
 					new XElement(soapenv + Schema.Body,

@@ -19,7 +19,7 @@ namespace Altetro.Tests
 		static string Status(string number, string year)
 		{
 			InvoiceStatus form = new InvoiceStatus();
-			Helpers.Field<TextBox>(form, "tbOIB").Text = number;
+			Helpers.Field<TextBox>(form, "tbBrojRacuna").Text = number;
 			Helpers.Field<TextBox>(form, "tbGodina").Text = year;
 			return Click(form);
 		}
@@ -29,7 +29,7 @@ namespace Altetro.Tests
 		{
 			string number = Helpers.Send(DateTime.Today);
 			string message = Status(number, DateTime.Today.Year.ToString());
-			Assert.Matches("^" + Schema.poruka + number + Schema.ima + "[0-9]+" + Schema.jeBroj + Schema.stsPocetni + "$", message);
+			Assert.Matches("^" + Schema.poruka + number + Schema.ima + "[0-9]+" + Schema.iStatus + Schema.stsPocetni + "$", message);
 			Assert.Equal("Račun nije pronađen", Status(number, (DateTime.Today.Year - 1).ToString()));
 		}
 
@@ -38,14 +38,14 @@ namespace Altetro.Tests
 		{
 			string number = Helpers.Send(DateTime.Today);
 			FinaUraSts form = new FinaUraSts();
-			Helpers.Field<TextBox>(form, "tbROI").Text = number;
+			Helpers.Field<TextBox>(form, "tbBrojRacuna").Text = number;
 			Helpers.Field<ComboBox>(form, "cbStatus").SelectedIndex = 3;
 			Assert.Equal(Schema.poruka + number + Schema.promjenjenStatus + Schema.stsOdbijen, Click(form));
-			Assert.EndsWith(Schema.jeBroj + Schema.stsOdbijen, Status(number, DateTime.Today.Year.ToString()));
+			Assert.EndsWith(Schema.iStatus + Schema.stsOdbijen, Status(number, DateTime.Today.Year.ToString()));
 
 			Helpers.Field<ComboBox>(form, "cbStatus").SelectedIndex = 0;
 			Assert.Equal(Schema.croPreuzet, Helpers.Field<ComboBox>(form, "cbStatus").SelectedItem);
-			Helpers.Field<TextBox>(form, "tbROI").Text = "nema-" + number;
+			Helpers.Field<TextBox>(form, "tbBrojRacuna").Text = "nema-" + number;
 			Assert.Equal("Račun nije pronađen", Click(form));
 			XDocument reply = form.ChangeStatus(number, "NEPOZNAT");
 			Assert.Equal("Nepoznat status NEPOZNAT", reply.Descendants((XNamespace)Util.CommonTypes + Schema.greska).Single().Value);
