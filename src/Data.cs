@@ -58,7 +58,7 @@ namespace Altetro
 				string[] components = Polje[i].Split('\t');
 				String ColName = components[0].Trim();
 				Table.Columns.Add(new DataColumn(ColName));
-				DataColumn dc = (DataColumn)Table.Columns[nC + i];
+				DataColumn dc = Table.Columns[nC + i];
                 string domainType = components[1].Trim();
                 string fieldType = domainType;
 		        if (Domain.ContainsKey(domainType))
@@ -116,7 +116,7 @@ namespace Altetro
 						break;
 					case myFieldType.INTEGER:
 						dc.DataType = typeof(System.Int32);
-						dc.DefaultValue = (Int32)0;
+						dc.DefaultValue = 0;
 						break;
 					case myFieldType.VARCHAR:
 						dc.MaxLength = Convert.ToUInt16(length);

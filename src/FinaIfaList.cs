@@ -58,7 +58,7 @@ namespace Altetro
 
       Status.Items.AddRange(StatusCodeCro);
       // Index 6 selects the unfiltered entry when the window opens.
-      Status.SelectedIndex = 6;
+      Status.SelectedIndex = StatusCode.Length;
 
       DoDana.Value = DateTime.Now;
       // Setting the period index raises SelectedIndexChanged, which fills the start date from the
@@ -294,8 +294,7 @@ namespace Altetro
       // The request is signed before sending; changing the document after this call would no
       // longer match the signature.
       XDocument potpisaniZahtjev = Klijent.FinaPotpis(zahtjev);
-      string soapAction = Schema.PopisAction;
-      XElement odgovor = Klijent.SendSoapMessage(potpisaniZahtjev, soapAction)
+      XElement odgovor = Klijent.SendSoapMessage(potpisaniZahtjev, Schema.PopisAction)
         ?.Element(soapenv + Schema.Envelope)
         ?.Element(soapenv + Schema.Body)
         ?.Element(tns + Schema.PopisRacunaOdgovor);
@@ -418,7 +417,7 @@ namespace Altetro
     {
       // Index 6 is the extra seventh entry of StatusCodeCro with no counterpart in StatusCode; it
       // clears the filter so every row is shown.
-      if (Status.SelectedIndex == 6)
+      if (Status.SelectedIndex == StatusCode.Length)
       {
         List.RowFilter = "";
         return;

@@ -37,9 +37,9 @@ namespace Altetro
 			sendEchoItem.Click += new EventHandler(OnSendEchoClick);
 		}
 
-		void OnSendInvoiceClick(object e, EventArgs x) { SendInvoice.Run(); }
-		void OnInvoiceListClick(object e, EventArgs x) { FinaIfaList.Run(); }
-		void OnInvoiceStatusClick(object e, EventArgs x) { InvoiceStatus.Run(); }
-		void OnSendEchoClick(object e, EventArgs x) { SendEcho.Run(); }
+		void OnSendInvoiceClick(object sender, EventArgs e) { SendInvoice.Run(); }
+		void OnInvoiceListClick(object sender, EventArgs e) { FinaIfaList.Run(); }
+		void OnInvoiceStatusClick(object sender, EventArgs e) { InvoiceStatus.Run(); }
+		void OnSendEchoClick(object sender, EventArgs e) { SendEcho.Run(); }
 	}
 }

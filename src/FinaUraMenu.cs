@@ -35,9 +35,9 @@ namespace Altetro
 		/// The handlers ignore both arguments; each click starts its action through a static Run
 		/// call.
 		/// </summary>
-		void OnReceivedListClick(object e, EventArgs x) { FinaUraList.Run(); }
-		void OnReceiveClick(object e, EventArgs x) { FinaUra.Run(); }
-		void OnReceivedStatusClick(object e, EventArgs x) { FinaUraSts.Run(); }
-		void OnReceivedEchoClick(object e, EventArgs x) { FinaUraEcho.Run(); }
+		void OnReceivedListClick(object sender, EventArgs e) { FinaUraList.Run(); }
+		void OnReceiveClick(object sender, EventArgs e) { FinaUra.Run(); }
+		void OnReceivedStatusClick(object sender, EventArgs e) { FinaUraSts.Run(); }
+		void OnReceivedEchoClick(object sender, EventArgs e) { FinaUraEcho.Run(); }
 	}
 }

@@ -48,13 +48,13 @@ namespace Altetro
             {
                 instance = new MJopprim();
             }
-            string nAZIV = "";
+            string naziv = "";
             instance.Dv.RowFilter = "IZVOR like '" + (oznaka ?? "").Replace("'", "''") + "'";
             if (instance.Dv.Count > 0)
             {
-                nAZIV = instance.Dv[0]["STJCA"].ToString();
+                naziv = instance.Dv[0]["STJCA"].ToString();
             }
-            return nAZIV;
+            return naziv;
         }
 
     }

@@ -13,7 +13,6 @@ namespace Altetro
 
         public static string MaxLength(String String, int len)
         {
-            int n = String.Length;
             if (String.Length <= len)
             {
                 return String;
@@ -26,7 +25,7 @@ namespace Altetro
 			if (beginIndex < 0) {
 				return "";
 			}
-	        beginIndex = line.IndexOf(start) + start.Length;
+	        beginIndex += start.Length;
 	        int endIndex = -1;
       		if (end != null) {
       			endIndex = line.IndexOf(end, beginIndex);

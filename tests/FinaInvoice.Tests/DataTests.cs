@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Altetro.Tests
 {
-	/// <summary>Table columns from field definitions (J11) and the JOPPD code tables in Firebird (J10).</summary>
+	/// <summary>Table columns from field definitions and the JOPPD code tables in Firebird.</summary>
 	public class DataTests
 	{
 		[Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Altetro.Tests
 {
-	/// <summary>The start: the string table (J14), the licence check (J12) and the main window's menus (J1).</summary>
+	/// <summary>The start: the string table, the licence check and the main window's menus.</summary>
 	public class StartTests
 	{
 		[Fact]

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Altetro.Tests
 {
-	/// <summary>The helpers (J13).</summary>
+	/// <summary>The helpers.</summary>
 	public class UdfTests
 	{
 		[Fact]
